@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class DoshExplode : MonoBehaviour {
+
+	public int numberBloodsSpawned; 
+	GameObject Gorepool; 
+	bool doOne = true; 
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+
+	}
+
+	void FixedUpdate ()
+	{
+		// Runs once, on the first physics step after spawning, then never again.
+		if (doOne)
+		{
+			doOne=false;
+			Gorepool = GameObject.FindGameObjectWithTag ("Dosh"); 
+			// Spawns numberBloodsSpawned + 1 money pieces from the "Dosh" pool.
+			Gorepool.GetComponent<DoshPoolScript>().GetDosh(transform.position, numberBloodsSpawned); 	
+
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class InfiniteMapScript : MonoBehaviour
+{
+    public Transform block;
+
+    // Screen Resolution
+    private float height;
+    private float width;
+
+    /// <summary>
+    /// Counts the colliders inside this trigger; zero means the spot is empty.
+    /// </summary>
+    private int collisionCount;
+
+	// Use this for initialization
+	void Start ()
+    {
+        transform.localPosition = new Vector3(10, -3, transform.localPosition.z);
+        height = Camera.main.orthographicSize;
+        width = height * Camera.main.aspect;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        // While nothing overlaps this spot, a new block is placed there every frame.
+        if (collisionCount == 0)
+        {
+            Transform PropInstance;
+            PropInstance = (Transform)Instantiate(block);
+            PropInstance.position = transform.position;
+        }
+	}
+    void OnTriggerEnter2D(Collider2D otherCollider)
+    {
+        collisionCount = collisionCount + 1;
+    }
+    void OnTriggerExit2D(Collider2D otherCollider)
+    {
+        collisionCount = collisionCount - 1;
+    }
+}

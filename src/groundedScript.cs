@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class groundedScript : MonoBehaviour
+{
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}
