@@ -25,11 +25,12 @@ public class DoshPoolScript : MonoBehaviour {
 		for ( int i=0 ; i < nrDosh; i++)
 		{
 			Transform g = (Transform) Instantiate(Dosh);
+			// Pieces take the sheet's sprites in turn, as GorepoolScript does for giblets.
+			g.GetComponent<SpriteRenderer>().sprite = DoshSheet[currentSprite];
 			g.gameObject.SetActive(false);
 
 			Doshs[i] = g; 
 
-			// Cycles the sprite index, though the sprite is never assigned to the piece.
 			currentSprite++; 
 			if (currentSprite>=DoshSheet.Length) currentSprite=0;
 
