@@ -3,6 +3,7 @@ using UnityEngine;
 public class Coinscript : MonoBehaviour {
 
 	GameObject ScoreBoard;
+	GameObject CoinPlayer;
 	public AudioClip blip;
 
 	// Use this for initialization
@@ -10,6 +11,7 @@ public class Coinscript : MonoBehaviour {
 	{
 		// Needs an object tagged "Score" carrying Scorescript, or collecting throws.
 		ScoreBoard = GameObject.FindGameObjectWithTag ("Score");
+		CoinPlayer = GameObject.FindGameObjectWithTag ("CoinPlayer");
 	}
 	
 	// Update is called once per frame
@@ -26,8 +28,8 @@ public class Coinscript : MonoBehaviour {
 		if((otherCollider.gameObject.tag == "Player" || otherCollider.gameObject.tag == "Weapon"))
 		{
 			ScoreBoard.GetComponent<Scorescript>().score++;
-			// The object is destroyed right after this call, which can cut the clip short.
-			gameObject.GetComponent<AudioSource>().PlayOneShot (blip, 1f);
+			// Sound goes through the shared player so it isn't cut off by this destroy.
+			CoinPlayer.GetComponent<CoinPlayerScript>().CoinPlay();
 			Destroy(gameObject);
 		}
 	}
