@@ -41,15 +41,10 @@ namespace UnityEngine
 			return copy;
 		}
 
-		public static void Destroy(Object obj)
-		{
-			if (obj is GameObject gameObject) gameObject.DestroyNow();
-			else if (obj is Component component && !component.destroyed)
-			{
-				component.destroyed = true;
-				component.gameObject.components.Remove(component);
-			}
-		}
+		/// <summary>
+		/// Takes a GameObject, with its children, out of the scene at once.
+		/// </summary>
+		public static void Destroy(Object obj) => (obj as GameObject)?.DestroyNow();
 	}
 
 	public class Component : Object
@@ -59,7 +54,7 @@ namespace UnityEngine
 		public string tag => gameObject.tag;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 
-		internal override bool IsDestroyed => destroyed || gameObject.destroyed;
+		internal override bool IsDestroyed => gameObject.destroyed;
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
