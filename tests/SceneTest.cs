@@ -119,12 +119,9 @@ public abstract class SceneTest
 	/// </summary>
 	protected static DoshPoolScript Pool(string tag, int size, params Sprite[] sheet)
 	{
-		GameObject piece = Prefab(tag + "Piece", tag + "Piece");
-		piece.AddComponent<SpriteRenderer>();
-		piece.AddComponent<Rigidbody2D>();
 		DoshPoolScript pool = Make(tag, tag).AddComponent<DoshPoolScript>();
 		pool.nrDosh = size;
-		pool.Dosh = piece.transform;
+		pool.Dosh = Piece(tag + "Piece");
 		pool.DoshSheet = sheet.Length > 0 ? sheet : new[] { new Sprite() };
 		return pool;
 	}
@@ -134,13 +131,19 @@ public abstract class SceneTest
 		GorepoolScript pool = Make("Gore", "Gore").AddComponent<GorepoolScript>();
 		(pool.nrGiblets, pool.nrBlood) = (giblets, blood);
 		(pool.GibletSheet, pool.BloodSheet) = (new[] { new Sprite() }, new[] { new Sprite() });
-		(pool.Giblet, pool.Blood) = (Prefab("Giblet", "Giblet").transform, Prefab("Blood", "Blood").transform);
-		foreach (Transform piece in new[] { pool.Giblet, pool.Blood })
-		{
-			piece.gameObject.AddComponent<SpriteRenderer>();
-			piece.gameObject.AddComponent<Rigidbody2D>();
-		}
+		(pool.Giblet, pool.Blood) = (Piece("Giblet"), Piece("Blood"));
 		return pool;
+	}
+
+	/// <summary>
+	/// A pooled piece's prefab, named and tagged tag.
+	/// </summary>
+	static Transform Piece(string tag)
+	{
+		GameObject piece = Prefab(tag, tag);
+		piece.AddComponent<SpriteRenderer>();
+		piece.AddComponent<Rigidbody2D>();
+		return piece.transform;
 	}
 
 	protected static CoinPlayerScript CoinPlayer()
