@@ -107,11 +107,17 @@ public class ItemTests : SceneTest
 	}
 
 	[Fact]
-	public void DoshExplodeLaunchesItsMoneyOnce()
+	public void DoshExplodeLaunchesItsMoneyOnceAndThePiecesTimeOutWithBlood()
 	{
-		Pool("Dosh", 10);
-		Make("Explosion").AddComponent<DoshExplode>().numberBloodsSpawned = 2;
+		GorePool(giblets: 1, blood: 8);
+		Pool("Dosh", 6).Dosh.gameObject.AddComponent<TimeInactivate>();
+		Engine.Seconds(5);
+		Make("Explosion").AddComponent<DoshExplode>().numberBloodsSpawned = 3;
 		Engine.Frames(3);
-		Assert.Equal(3, Count("DoshPiece"));
+		Assert.Equal(4, Count("DoshPiece"));
+		Assert.Equal(0, Count("Blood"));
+		Engine.Seconds(4.1f);
+		Assert.Equal(0, Count("DoshPiece"));
+		Assert.Equal(8, Count("Blood"));
 	}
 }

@@ -35,7 +35,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: Start, FixedUpdate, the physics step and Update for the objects that were in the
-		/// scene when the frame began, then time moves on by a fixed step.
+		/// scene when the frame began, then time moves on by a fixed step. A script switched on during
+		/// the frame gets its Start before its first FixedUpdate or Update.
 		/// </summary>
 		public static void Frame()
 		{
@@ -47,11 +48,11 @@ namespace UnityEngine
 				script.Call("Start", null);
 			}
 			foreach (MonoBehaviour script in Scripts(objects))
-				if (Runs(script)) script.Call("FixedUpdate", null);
+				Run(script, "FixedUpdate");
 			foreach (GameObject gameObject in objects)
 				if (!gameObject.destroyed && gameObject.activeInHierarchy) gameObject.GetComponent<Rigidbody2D>()?.Step(Time.fixedDeltaTime);
 			foreach (MonoBehaviour script in Scripts(objects))
-				if (Runs(script)) script.Call("Update", null);
+				Run(script, "Update");
 			frameCount++;
 			Time.time += Time.deltaTime;
 		}
@@ -65,6 +66,17 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Scripts(GameObject[] objects) =>
 			objects.SelectMany(o => o.components.OfType<MonoBehaviour>().ToArray());
+
+		static void Run(MonoBehaviour script, string method)
+		{
+			if (!Runs(script)) return;
+			if (!script.started)
+			{
+				script.started = true;
+				script.Call("Start", null);
+			}
+			script.Call(method, null);
+		}
 
 		static bool Runs(MonoBehaviour script) =>
 			!script.IsDestroyed && script.enabled && script.gameObject.activeInHierarchy;
