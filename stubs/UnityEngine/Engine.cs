@@ -41,12 +41,8 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			GameObject[] objects = scene.ToArray();
-			foreach (MonoBehaviour script in Scripts(objects).Where(s => !s.started).ToArray())
-			{
-				if (!Runs(script)) continue;
-				script.started = true;
-				script.Call("Start", null);
-			}
+			foreach (MonoBehaviour script in Scripts(objects).ToArray())
+				if (Runs(script)) StartOnce(script);
 			foreach (MonoBehaviour script in Scripts(objects))
 				Run(script, "FixedUpdate");
 			foreach (GameObject gameObject in objects)
@@ -70,12 +66,15 @@ namespace UnityEngine
 		static void Run(MonoBehaviour script, string method)
 		{
 			if (!Runs(script)) return;
-			if (!script.started)
-			{
-				script.started = true;
-				script.Call("Start", null);
-			}
+			StartOnce(script);
 			script.Call(method, null);
+		}
+
+		static void StartOnce(MonoBehaviour script)
+		{
+			if (script.started) return;
+			script.started = true;
+			script.Call("Start", null);
 		}
 
 		static bool Runs(MonoBehaviour script) =>
