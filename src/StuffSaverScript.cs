@@ -34,7 +34,7 @@ public class StuffSaverScript : MonoBehaviour {
 		// Clear takes priority over Load; with both set, the save is reset and nothing is loaded.
 		if (Clear == true) {
 			ClearAll ();
-		} else if(File.Exists(Application.persistentDataPath + "/save.gd") == true && Load == true){
+		} else if(new FileInfo(Application.persistentDataPath + "/save.gd").Length > 0 && Load == true){
 			LoadAll ();
 		}
 	}
@@ -75,7 +75,7 @@ public class StuffSaverScript : MonoBehaviour {
 	/// save written first.
 	/// </summary>
 	public void LoadAll(){
-		FileStream file = File.Open (Application.persistentDataPath + "/save.gd", FileMode.Open);
+		using FileStream file = File.Open (Application.persistentDataPath + "/save.gd", FileMode.Open);
 		BinaryReader reader = new BinaryReader (file);
 		SaveData data = new SaveData ();
 		data.score = reader.ReadInt32 ();
@@ -123,7 +123,7 @@ public class StuffSaverScript : MonoBehaviour {
 	/// Reads the length-prefixed string written by SaveLevel; an empty file makes ReadString throw.
 	/// </summary>
 	public string LoadLevel(){
-		FileStream file = File.Open (Application.persistentDataPath + "/level.gd", FileMode.Open);
+		using FileStream file = File.Open (Application.persistentDataPath + "/level.gd", FileMode.Open);
 		BinaryReader reader = new BinaryReader (file);
 		LastLevel data = new LastLevel ();
 		data.level = reader.ReadString ();

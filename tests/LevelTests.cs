@@ -75,7 +75,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void SaverClearWinsOverLoadAndLoadingAnEmptySaveThrows()
+	public void SaverClearWinsOverLoadAndLoadingBeforeAnySaveKeepsTheScene()
 	{
 		Scorescript score = Make("Score", "Score").AddComponent<Scorescript>();
 		score.score = 5;
@@ -87,7 +87,8 @@ public class LevelTests : SceneTest
 
 		Application.persistentDataPath = Path.Combine(Application.persistentDataPath, "fresh");
 		Saver().GetComponent<StuffSaverScript>().Load = true;
-		Assert.Throws<EndOfStreamException>(() => Engine.Frame());
+		Engine.Frame();
+		Assert.Equal(5, score.score);
 	}
 
 	[Fact]
