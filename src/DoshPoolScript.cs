@@ -54,10 +54,10 @@ public class DoshPoolScript : MonoBehaviour {
 			
 			Vector2 Force = new Vector2 (Random.Range (-3f, 3f), Random.Range (0f, 10f));
 			
-			// Reused pieces keep their old velocity, so the impulse adds to any motion still
-			// present.
 			Doshs [currentDosh].gameObject.SetActive (true);
 			Doshs [currentDosh].gameObject.transform.position = position;
+			Doshs [currentDosh].gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 0);
+			Doshs [currentDosh].gameObject.GetComponent<Rigidbody2D> ().angularVelocity = 0;
 			Doshs [currentDosh].gameObject.GetComponent<Rigidbody2D> ().AddForce (Force, ForceMode2D.Impulse);
 			Doshs [currentDosh].gameObject.GetComponent<Rigidbody2D> ().AddTorque (Random.Range (-10f, 10f), ForceMode2D.Impulse);
 			
