@@ -21,10 +21,10 @@ public class InfiniteMapScript : MonoBehaviour
         width = height * Camera.main.aspect;
 	}
 	
-	// Update is called once per frame
-	void Update ()
+	// FixedUpdate is called once per physics step, before the step reports what enters the spot
+	void FixedUpdate ()
     {
-        // While nothing overlaps this spot, a new block is placed there every frame.
+        // While nothing overlaps this spot, a new block is placed there every physics step.
         if (collisionCount == 0)
         {
             Transform PropInstance;
