@@ -24,7 +24,7 @@ public class DoshPoolScript : MonoBehaviour {
 
 		for ( int i=0 ; i < nrDosh; i++)
 		{
-			Transform g = (Transform) Instantiate(Dosh);
+			Transform g = Instantiate(Dosh);
 			// Pieces take the sheet's sprites in turn, as GorepoolScript does for giblets.
 			g.GetComponent<SpriteRenderer>().sprite = DoshSheet[currentSprite];
 			g.gameObject.SetActive(false);

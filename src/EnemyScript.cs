@@ -86,17 +86,17 @@ public class EnemyScript : MonoBehaviour
 	{
 		// Particles and a separate sound object outlive this destroy, so the splat sound isn't
 		// cut.
-		Transform DzzzzParticles = (Transform)Instantiate (DeathParticles); 
+		Transform DzzzzParticles = Instantiate (DeathParticles); 
 		DzzzzParticles.position = transform.position;
 
-		Transform death = (Transform)Instantiate (deathSound);
+		Transform death = Instantiate (deathSound);
 		// SplatSounds must not be empty.
 		death.GetComponent<AudioSource> ().PlayOneShot (SplatSounds [Random.Range (0, SplatSounds.Length)], 1f);
 
 		// Heart drops at the death spot only when flagged.
 		if (WillSpawnHeart) 
 		{
-			Transform heart = (Transform)Instantiate (newHeart);
+			Transform heart = Instantiate (newHeart);
 			heart.position = transform.position; 
 		}
 

@@ -31,7 +31,7 @@ public class GorepoolScript : MonoBehaviour {
 
 		for ( int i=0 ; i < nrGiblets; i++)
 		{
-			Transform g = (Transform) Instantiate(Giblet);
+			Transform g = Instantiate(Giblet);
 			// Sprites are assigned round-robin, so pieces cycle through the sheet; an empty sheet
 			// throws on the first index.
 			g.GetComponent<SpriteRenderer>().sprite = GibletSheet[currentSprite];
@@ -50,7 +50,7 @@ public class GorepoolScript : MonoBehaviour {
 
 		for ( int j=0; j < nrBlood; j++)
 		{
-			Transform b = (Transform) Instantiate(Blood);
+			Transform b = Instantiate(Blood);
 			b.GetComponent<SpriteRenderer>().sprite = BloodSheet[currentSprite];
 			Bloods[j] = b;
 			b.gameObject.SetActive(false);

@@ -125,7 +125,7 @@ public class HeartScript : MonoBehaviour
     void Explode()
     {
         Transform Explosion;
-        Explosion = (Transform)Instantiate(DeathParticles);
+        Explosion = Instantiate(DeathParticles);
         Explosion.position = transform.position;
     }
 }

@@ -28,7 +28,7 @@ public class InfiniteMapScript : MonoBehaviour
         if (collisionCount == 0)
         {
             Transform PropInstance;
-            PropInstance = (Transform)Instantiate(block);
+            PropInstance = Instantiate(block);
             PropInstance.position = transform.position;
         }
 	}

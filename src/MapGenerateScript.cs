@@ -43,13 +43,13 @@ public class MapGenerateScript : MonoBehaviour
                 if (block.Equals('X'))
                 {
                     Transform blockInstance;
-                    blockInstance = (Transform)Instantiate(blockPrefab);
+                    blockInstance = Instantiate(blockPrefab);
                     blockInstance.position = new Vector3(x, y, 0);
                 }
                 if (block.Equals('G'))
                 {
                     Transform goblinSpawnerInstance;
-                    goblinSpawnerInstance = (Transform)Instantiate(goblinSpawnerPrefab);
+                    goblinSpawnerInstance = Instantiate(goblinSpawnerPrefab);
                     // Every spawner placed from the map gets spawnAmount 1, replacing the prefab
                     // value.
                     goblinSpawnerInstance.GetComponent<SpawnContinuous>().spawnAmount = 1;
@@ -58,13 +58,13 @@ public class MapGenerateScript : MonoBehaviour
                 if (block.Equals('P'))
                 {
                     Transform playerInstance;
-                    playerInstance = (Transform)Instantiate(playerPrefab);
+                    playerInstance = Instantiate(playerPrefab);
                     playerInstance.position = new Vector3(x, y, 0);
                 }
                 if (block.Equals('D'))
                 {
                     Transform doomInstance;
-                    doomInstance = (Transform)Instantiate(doomPrefab);
+                    doomInstance = Instantiate(doomPrefab);
                     doomInstance.position = new Vector3(x, y, 0);
                 }
                 // Characters other than X, G, P and D still advance x and leave an empty cell.

@@ -71,7 +71,7 @@ public class PlayerScript : MonoBehaviour
         }
         animator = GetComponent<Animator>();
         // Add Axe
-        Weapon = (Transform)Instantiate(WeaponPrefab);
+        Weapon = Instantiate(WeaponPrefab);
         Weapon.transform.parent = transform;
         Weapon.transform.localScale = new Vector3(1, 1, 1);
         Weapon.transform.localPosition = new Vector3(0.252f, -0.078f, 0);
@@ -325,12 +325,12 @@ public class PlayerScript : MonoBehaviour
         if(weaponNumber == 1)
         {
             whatWeapon = 1;
-            Weapon = (Transform)Instantiate(WeaponPrefab);
+            Weapon = Instantiate(WeaponPrefab);
         }
         if(weaponNumber == 2)
         {
             whatWeapon = 2;
-            Weapon = (Transform)Instantiate(SuperWeaponPrefab);
+            Weapon = Instantiate(SuperWeaponPrefab);
         }
         Weapon.transform.parent = transform;
         Weapon.transform.localScale = new Vector3(1, 1, 1);

@@ -45,7 +45,7 @@ public class PlayerScriptBoss : MonoBehaviour
     {
         animator = GetComponent<Animator>();
         // Add Axe
-        Weapon = (Transform)Instantiate(WeaponPrefab);
+        Weapon = Instantiate(WeaponPrefab);
         Weapon.transform.parent = transform;
         Weapon.transform.localScale = new Vector3(1, 1, 1);
         Weapon.transform.localPosition = new Vector3(0.252f, -0.078f, 0);
@@ -262,11 +262,11 @@ public class PlayerScriptBoss : MonoBehaviour
         Destroy(Weapon.gameObject);
         if(weaponNumber == 1)
         {
-            Weapon = (Transform)Instantiate(WeaponPrefab);
+            Weapon = Instantiate(WeaponPrefab);
         }
         if(weaponNumber == 2)
         {
-            Weapon = (Transform)Instantiate(SuperWeaponPrefab);
+            Weapon = Instantiate(SuperWeaponPrefab);
         }
         Weapon.transform.parent = transform;
         Weapon.transform.localScale = new Vector3(1, 1, 1);

@@ -32,7 +32,7 @@ public class ShitSpawnBoss : MonoBehaviour
             Transform propInstance;
             // The int overload of Random.Range excludes the upper bound, so any entry can be
             // picked. An empty array throws here.
-            propInstance = (Transform)Instantiate(Stuff[UnityEngine.Random.Range(0, Stuff.Length)]);
+            propInstance = Instantiate(Stuff[UnityEngine.Random.Range(0, Stuff.Length)]);
             // The vertical offset is a whole number from -3 to 2.
             propInstance.position = new Vector3(transform.position.x, transform.position.y + UnityEngine.Random.Range(-3, 3), transform.position.z);
             propInstance.gameObject.GetComponent<Rigidbody2D>().gravityScale = 0;
