@@ -3,8 +3,8 @@ using UnityEngine;
 public class DoshExplode : MonoBehaviour {
 
 	public int numberBloodsSpawned; 
-	GameObject Gorepool; 
-	bool doOne = true; 
+	GameObject DoshPool; 
+	bool doOnce = true; 
 
 	// Use this for initialization
 	void Start () {
@@ -20,12 +20,12 @@ public class DoshExplode : MonoBehaviour {
 	void FixedUpdate ()
 	{
 		// Runs once, on the first physics step after spawning, then never again.
-		if (doOne)
+		if (doOnce)
 		{
-			doOne=false;
-			Gorepool = GameObject.FindGameObjectWithTag ("Dosh"); 
+			doOnce=false;
+			DoshPool = GameObject.FindGameObjectWithTag ("Dosh"); 
 			// Spawns numberBloodsSpawned + 1 money pieces from the "Dosh" pool.
-			Gorepool.GetComponent<DoshPoolScript>().GetDosh(transform.position, numberBloodsSpawned); 	
+			DoshPool.GetComponent<DoshPoolScript>().GetDosh(transform.position, numberBloodsSpawned); 	
 
 		}
 	}

@@ -86,8 +86,8 @@ public class EnemyScript : MonoBehaviour
 	{
 		// Particles and a separate sound object outlive this destroy, so the splat sound isn't
 		// cut.
-		Transform DzzzzParticles = Instantiate (DeathParticles); 
-		DzzzzParticles.position = transform.position;
+		Transform particles = Instantiate (DeathParticles); 
+		particles.position = transform.position;
 
 		Transform death = Instantiate (deathSound);
 		// SplatSounds must not be empty.

@@ -76,10 +76,10 @@ public int hp=1;
 		}
 		else
 		{
- 		SpookySkeletonScript enemy2 = GetComponent<SpookySkeletonScript>();
- 		if(enemy2!=null)
+ 		SpookySkeletonScript skeleton = GetComponent<SpookySkeletonScript>();
+ 		if(skeleton!=null)
 		{
-		enemy2.Die();
+		skeleton.Die();
 		}
 		
 		}

@@ -27,9 +27,9 @@ public class InfiniteMapScript : MonoBehaviour
         // While nothing overlaps this spot, a new block is placed there every physics step.
         if (collisionCount == 0)
         {
-            Transform PropInstance;
-            PropInstance = Instantiate(block);
-            PropInstance.position = transform.position;
+            Transform blockInstance;
+            blockInstance = Instantiate(block);
+            blockInstance.position = transform.position;
         }
 	}
     void OnTriggerEnter2D(Collider2D otherCollider)

@@ -28,12 +28,12 @@ public class MapGenerateScript : MonoBehaviour
     /// </summary>
     void loadMap()
     {
-        string json = File.ReadAllText(Application.dataPath + "/Maps/map.txt");
+        string map = File.ReadAllText(Application.dataPath + "/Maps/map.txt");
         print(Application.dataPath + "/Maps/map.txt");
 
         y = 0;
         // Each text row sits one unit below the previous one, so the first row is at y 0.
-        foreach (string row in json.Split('\n'))
+        foreach (string row in map.Split('\n'))
         {
             x = 0;
             // Trim removes the '\r' of CRLF line endings and any leading spaces, so indentation

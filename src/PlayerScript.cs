@@ -126,10 +126,10 @@ public class PlayerScript : MonoBehaviour
         if (!isBoss)
         {
             CameraPos = Camera.main.transform.position;
-            Vector3 fuckingspeed = Vector3.zero;
+            Vector3 cameraVelocity = Vector3.zero;
             Vector3 delta = transform.position - Camera.main.ViewportToWorldPoint(new Vector3(0.5f, 0.5f, CameraPos.z));
             Vector3 destination = Camera.main.transform.position + delta * 1f;
-            Camera.main.transform.position = Vector3.SmoothDamp(Camera.main.transform.position, destination, ref fuckingspeed, 0.05f);
+            Camera.main.transform.position = Vector3.SmoothDamp(Camera.main.transform.position, destination, ref cameraVelocity, 0.05f);
             // The camera follows the player only vertically; x and z are put back from the
             // position saved before smoothing.
             Camera.main.transform.position = new Vector3(CameraPos.x, Camera.main.transform.position.y, CameraPos.z);

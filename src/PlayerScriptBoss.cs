@@ -95,10 +95,10 @@ public class PlayerScriptBoss : MonoBehaviour
 
 
         CameraPos = Camera.main.transform.position;
-        Vector3 fuckingspeed = Vector3.zero;
+        Vector3 cameraVelocity = Vector3.zero;
         Vector3 delta = transform.position - Camera.main.ViewportToWorldPoint(new Vector3(0.5f, 0.5f, CameraPos.z));
         Vector3 destination = Camera.main.transform.position + delta * 1f;
-        Camera.main.transform.position = Vector3.SmoothDamp(Camera.main.transform.position, destination, ref fuckingspeed, 0.05f);
+        Camera.main.transform.position = Vector3.SmoothDamp(Camera.main.transform.position, destination, ref cameraVelocity, 0.05f);
         // Only the camera's y follows the player here; x and z are restored after smoothing.
         Camera.main.transform.position = new Vector3(CameraPos.x, Camera.main.transform.position.y, CameraPos.z);
 

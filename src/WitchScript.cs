@@ -25,7 +25,7 @@ public class WitchScript : MonoBehaviour {
 
 	public Transform DeathParticles;
 
-	Transform newGob;
+	Transform newEnemy;
 
 	int spawnWhat;
 
@@ -100,23 +100,23 @@ public class WitchScript : MonoBehaviour {
 			// Values 0 to 4: skeleton 1 in 5, duck 1 in 5, goblin 3 in 5.
 			spawnWhat = Random.Range (0, 5);
 			if(spawnWhat == 0){
-				newGob = Instantiate(SpookySkeleton);
+				newEnemy = Instantiate(SpookySkeleton);
 			}else if(spawnWhat == 1){
-				newGob = Instantiate(Duck);
+				newEnemy = Instantiate(Duck);
 			}else{
-				newGob = Instantiate(Goblin);
+				newEnemy = Instantiate(Goblin);
 			}			
 
-			newGob.position = transform.position;
+			newEnemy.position = transform.position;
 			SpawnOnce = true;
 			maySpawn = false;
 		}
 	}
 
 	public void Die(){
-		Transform newGob;
-		newGob = Instantiate (DeathParticles);
-		newGob.position = transform.position;
+		Transform particles;
+		particles = Instantiate (DeathParticles);
+		particles.position = transform.position;
 
 		Application.LoadLevel ("Win");
 	}
