@@ -27,7 +27,7 @@ public class CoinSpawnScript : MonoBehaviour {
 			PlayerScript player = otherCollider.gameObject.GetComponent<PlayerScript>();
 			if (player != null)
 			{
-				otherCollider.gameObject.GetComponent<PlayerScript>().MoreScore();
+				player.MoreScore();
 			}
 			else {
 				// Throws if a "Weapon" has no PlayerScript parent.

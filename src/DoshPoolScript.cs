@@ -19,7 +19,6 @@ public class DoshPoolScript : MonoBehaviour {
 		currentDosh = 0; 
 
 		Doshs = new Transform[nrDosh];
-		Vector3 pos = transform.position;
 		int currentSprite = 0; 
 
 		for ( int i=0 ; i < nrDosh; i++)

@@ -26,7 +26,6 @@ public class GorepoolScript : MonoBehaviour {
 
 		Giblets = new Transform[nrGiblets];
 		Bloods = new Transform[nrBlood];
-		Vector3 pos = transform.position;
 		int currentSprite = 0; 
 
 		for ( int i=0 ; i < nrGiblets; i++)
