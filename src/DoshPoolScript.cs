@@ -55,7 +55,7 @@ public class DoshPoolScript : MonoBehaviour {
 			
 			Doshs [currentDosh].gameObject.SetActive (true);
 			Doshs [currentDosh].gameObject.transform.position = position;
-			Doshs [currentDosh].gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 0);
+			Doshs [currentDosh].gameObject.GetComponent<Rigidbody2D> ().velocity = Vector2.zero;
 			Doshs [currentDosh].gameObject.GetComponent<Rigidbody2D> ().angularVelocity = 0;
 			Doshs [currentDosh].gameObject.GetComponent<Rigidbody2D> ().AddForce (Force, ForceMode2D.Impulse);
 			Doshs [currentDosh].gameObject.GetComponent<Rigidbody2D> ().AddTorque (Random.Range (-10f, 10f), ForceMode2D.Impulse);

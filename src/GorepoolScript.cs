@@ -76,7 +76,7 @@ public class GorepoolScript : MonoBehaviour {
 
 			Bloods [currentBlood].gameObject.SetActive (true);
 			Bloods[currentBlood].gameObject.transform.position=position;
-			Bloods[currentBlood].gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+			Bloods[currentBlood].gameObject.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 			Bloods[currentBlood].gameObject.GetComponent<Rigidbody2D>().angularVelocity = 0;
 			Bloods[currentBlood].gameObject.GetComponent<Rigidbody2D>().AddForce(Force, ForceMode2D.Impulse);
 			Bloods [currentBlood].gameObject.GetComponent<Rigidbody2D> ().AddTorque (Random.Range (-10f,10f), ForceMode2D.Impulse);
@@ -101,7 +101,7 @@ public class GorepoolScript : MonoBehaviour {
 
 			Giblets [currentGiblet].gameObject.SetActive (true);
 			Giblets[currentGiblet].gameObject.transform.position=position;
-			Giblets[currentGiblet].gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+			Giblets[currentGiblet].gameObject.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 			Giblets[currentGiblet].gameObject.GetComponent<Rigidbody2D>().angularVelocity = 0;
 			Giblets[currentGiblet].gameObject.GetComponent<Rigidbody2D>().AddForce(Force, ForceMode2D.Impulse);
 			

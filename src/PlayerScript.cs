@@ -73,7 +73,7 @@ public class PlayerScript : MonoBehaviour
         // Add Axe
         Weapon = Instantiate(WeaponPrefab);
         Weapon.transform.parent = transform;
-        Weapon.transform.localScale = new Vector3(1, 1, 1);
+        Weapon.transform.localScale = Vector3.one;
         Weapon.transform.localPosition = new Vector3(0.252f, -0.078f, 0);
         OldStaggerTime = Time.time;
         // Screen edges
@@ -311,7 +311,7 @@ public class PlayerScript : MonoBehaviour
 
         // Velocity is zeroed so the knockback is the same whatever the player was doing. The
         // default StaggerY pushes downward.
-        GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+        GetComponent<Rigidbody2D>().velocity = Vector2.zero;
         GetComponent<Rigidbody2D>().AddForce(new Vector2(StaggerX, StaggerY), ForceMode2D.Impulse);
         animator.SetBool("IsStaggering", true);
         animator.SetBool("IsInvincible", true);
@@ -333,7 +333,7 @@ public class PlayerScript : MonoBehaviour
             Weapon = Instantiate(SuperWeaponPrefab);
         }
         Weapon.transform.parent = transform;
-        Weapon.transform.localScale = new Vector3(1, 1, 1);
+        Weapon.transform.localScale = Vector3.one;
         Weapon.transform.localPosition = new Vector3(0.252f, -0.078f, 0);
     }
     public void MoreScore()

@@ -47,7 +47,7 @@ public class PlayerScriptBoss : MonoBehaviour
         // Add Axe
         Weapon = Instantiate(WeaponPrefab);
         Weapon.transform.parent = transform;
-        Weapon.transform.localScale = new Vector3(1, 1, 1);
+        Weapon.transform.localScale = Vector3.one;
         Weapon.transform.localPosition = new Vector3(0.252f, -0.078f, 0);
         OldStaggerTime = Time.time;
         // Screen edges
@@ -250,7 +250,7 @@ public class PlayerScriptBoss : MonoBehaviour
         OldStaggerTime = Time.time;
 
         // Zeroing velocity makes the knockback independent of prior motion.
-        GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+        GetComponent<Rigidbody2D>().velocity = Vector2.zero;
         GetComponent<Rigidbody2D>().AddForce(new Vector2(StaggerX, StaggerY), ForceMode2D.Impulse);
         animator.SetBool("IsStaggering", true);
         animator.SetBool("IsInvincible", true);
@@ -269,7 +269,7 @@ public class PlayerScriptBoss : MonoBehaviour
             Weapon = Instantiate(SuperWeaponPrefab);
         }
         Weapon.transform.parent = transform;
-        Weapon.transform.localScale = new Vector3(1, 1, 1);
+        Weapon.transform.localScale = Vector3.one;
         Weapon.transform.localPosition = new Vector3(0.252f, -0.078f, 0);
     }
 }

@@ -36,7 +36,7 @@ public class TimeInactivate : MonoBehaviour {
 			}
 			doOnce = true;
 			// Clears velocity so a pooled object does not keep its old speed when reused.
-			gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0f,0f);
+			gameObject.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 			gameObject.SetActive(false);
 		}
 	}

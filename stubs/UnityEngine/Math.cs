@@ -9,6 +9,8 @@ namespace UnityEngine
 		public float x;
 		public float y;
 
+		public static Vector2 zero => new Vector2(0, 0);
+
 		public Vector2(float x, float y)
 		{
 			this.x = x;
